@@ -1,0 +1,38 @@
+using UnityEngine;
+using VRPlayer.GUIs;
+
+namespace VRPlayer.Scenes {
+    public class UnLockController : MonoBehaviour {
+
+        public GameObject unlockHint;
+        public LockButton LockButton { get; set; }
+        public bool IsLockMode { get; set; }
+
+        private void Awake() {
+            if (unlockHint == null) {
+                throw new MissingComponentException("VideoPlayScene not attached!");
+            }
+        }   
+
+
+        public void Update() {
+            if (!IsLockMode) return;
+            if (LockButton.getAngle >= 30.0f) {
+                unlockHint.SetActive(true);
+            }
+            else {
+                unlockHint.SetActive(false);
+            }
+            if (LockButton.getAngle >= 45.0f) {
+                UnLock();
+            }
+        }
+
+        public void UnLock() {
+            PluginUtils.Umeng.Event("unity_unlock_mode");
+            LockButton.UnLock();
+            unlockHint.SetActive(false);
+        }
+
+    }
+}

@@ -117,7 +117,7 @@ namespace VRPlayer.Scenes {
             }
             if (!permissionRequster.IsPermissionGranted(permissionNames[permissionIndex]))
             {
-                permissionRequster.RequestPermissions(permissionNames, new Action<GvrPermissionsRequester.PermissionStatus[]>(permissionResults => {
+                permissionRequster.RequestPermissions(new[] { permissionNames[permissionIndex] }, new Action<GvrPermissionsRequester.PermissionStatus[]>(permissionResults => {
 
                     permissionList.Clear();
                     permissionList.AddRange(permissionResults);

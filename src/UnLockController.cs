@@ -1,5 +1,6 @@
 using UnityEngine;
 using VRPlayer.GUIs;
+using VRPlayer.Utils;
 
 namespace VRPlayer.Scenes {
     public class UnLockController : MonoBehaviour {

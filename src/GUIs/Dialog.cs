@@ -1,0 +1,6 @@
+using UnityEngine;
+
+namespace VRPlayer.GUIs {
+    public class Dialog : MonoBehaviour {
+    }
+}

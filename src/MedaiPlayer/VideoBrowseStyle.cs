@@ -1,0 +1,6 @@
+namespace VRPlayer.MedaiPlayer {
+    public enum VideoBrowseStyle {
+        FlatStyle,
+        CylinderStyle
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace VRPlayer.MedaiPlayer {
+    public class VideoContainer : MonoBehaviour {
+        public Text repositionHintPanel;
+        public GvrViewer gvrViewer;
+    }
+}

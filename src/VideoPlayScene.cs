@@ -1,0 +1,4 @@
+namespace VRPlayer.Scenes {
+    public class VideoPlayScene : VRInteractionScene {
+    }
+}

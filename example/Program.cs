@@ -14,7 +14,7 @@ using VRPlayer.Scenes;
 public static class Program {
     public static void Main(string[] args) {
         int link = Array.IndexOf(args, "--link");
-        if (link >= 0) {
+        if (link >= 0 && link + 1 < args.Length) {
             AndroidPlatform.PushLink(args[link + 1]);
         }
         VRSettings.loadedDeviceName = "daydream";
@@ -31,7 +31,7 @@ public static class Program {
         Engine.RunFrame(0f);
         for (int frame = 1; frame <= 150 && !Application.QuitCalled; frame++) {
             Engine.RunFrame(0.1f);
-            foreach (Transform item in scene.GetComponentsInChildren<Transform>()) {
+            foreach (Transform item in scene.GetComponentsInChildren<Transform>(true)) {
                 string state = item.gameObject.activeInHierarchy ? "shown" : "hidden";
                 if (item != scene.transform && (!shown.ContainsKey(item.name) || shown[item.name] != state)) {
                     shown[item.name] = state;

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using VRPlayer.MedaiPlayer;
@@ -52,5 +53,14 @@ public class RigTests : SceneTest {
         root.SetActive(false);
         root.AddComponent(script);
         Assert.Throws<MissingComponentException>(() => root.SetActive(true));
+    }
+
+    [Fact]
+    public void TheStartReportsWhatTheSceneHidesAtBuildTime() {
+        StringWriter log = new StringWriter();
+        Console.SetOut(log);
+        Program.Main(new[] { "MainMenu" });
+        Text.OnTextSet = null;
+        Assert.Contains("Dialog hidden", log.ToString());
     }
 }

@@ -42,7 +42,7 @@ namespace UnityEngine {
         }
 
         internal void Refresh() {
-            foreach (Behaviour behaviour in GetComponentsInChildren<Behaviour>()) {
+            foreach (Behaviour behaviour in GetComponentsInChildren<Behaviour>(true)) {
                 behaviour.Refresh();
             }
         }
@@ -63,8 +63,8 @@ namespace UnityEngine {
             return components.OfType<T>().FirstOrDefault();
         }
 
-        public T[] GetComponentsInChildren<T>() {
-            return transform.Tree().SelectMany(t => t.gameObject.components).OfType<T>().ToArray();
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) {
+            return transform.Tree().Where(t => includeInactive || t.gameObject.activeInHierarchy).SelectMany(t => t.gameObject.components).OfType<T>().ToArray();
         }
 
         public void SendMessage(string methodName, object value) {

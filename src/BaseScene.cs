@@ -136,8 +136,7 @@ namespace VRPlayer.Scenes {
             guiProgress = usedCameraUI.transform.Find("GUIProgress").gameObject;
             hintPanel = usedCameraUI.transform.Find("HintPanel").gameObject;
             // set parent
-            Transform cameraTransform = null;
-            cameraTransform = usedCameraHolder.transform.Find("Main Camera");
+            Transform cameraTransform = usedCameraHolder.transform.Find("Main Camera");
             if (cameraTransform == null) {
                 throw new MissingComponentException("Main Camera not found!");
             }

@@ -117,7 +117,7 @@ namespace VRPlayer.Scenes {
             }
             if (!permissionRequster.IsPermissionGranted(permissionNames[permissionIndex]))
             {
-                permissionRequster.RequestPermissions(new[] { permissionNames[permissionIndex] }, new Action<GvrPermissionsRequester.PermissionStatus[]>(permissionResults => {
+                permissionRequster.RequestPermissions(new[] { permissionNames[permissionIndex] }, permissionResults => {
 
                     permissionList.Clear();
                     permissionList.AddRange(permissionResults);
@@ -139,7 +139,7 @@ namespace VRPlayer.Scenes {
                             CheckPermission();
                         }
                     }
-                }));
+                });
             }
 
         }
